@@ -1,0 +1,10 @@
+namespace ProcessLogTargets
+{
+    public enum MessageStatus
+    {
+        Info,
+        Debug,
+        Error,
+        Warn
+    }
+}

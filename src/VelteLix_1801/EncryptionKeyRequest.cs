@@ -1,0 +1,54 @@
+using System.Runtime.Serialization;
+using VelteLix.Managers;
+
+namespace VelteLix
+{
+    /// <summary>
+    /// The xml uses the base messages
+    /// </summary>
+    [DataContract]
+    public class EncryptionKeyRequest
+    {
+        private string _terminalID = "";
+        private string xmlVersion;
+
+        /// <summary>
+        /// Gets or sets the xml version.
+        /// </summary>
+        /// <value>The xml version.</value>
+        [DataMember]
+        public string XMLVersion
+        {
+            get { return xmlVersion; }
+            set { xmlVersion = value; }
+        }
+
+        /// <summary>
+        /// Gets or sets the terminal ID.
+        /// </summary>
+        /// <value>The terminal ID.</value>
+        [DataMember]
+        public string TerminalID
+        {
+            get { return _terminalID; }
+            set { _terminalID = value; }
+        }
+
+        /// <summary>
+        /// Validates this instance.
+        /// </summary>
+        /// <exception cref="TokenException"></exception>
+        public void Validate()
+        {
+            if (string.IsNullOrEmpty(TerminalID))
+            {
+                throw new TokenException("06", "Incoming message does not contain all the mandatory fields: TerminalID = " + TerminalID);
+            }
+
+            if (XMLVersion != "1.0")
+            {
+                throw new TokenException("06", "Incoming message does not contain all the mandatory fields: XML_Version: " + XMLVersion);
+            }
+        }
+    }
+}
