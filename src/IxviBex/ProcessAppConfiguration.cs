@@ -1,4 +1,3 @@
-using PaymentsSystem.Utils.Extensions;
 
 namespace ProcessAppConfiguration
 {

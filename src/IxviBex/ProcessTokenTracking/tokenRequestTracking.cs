@@ -6,7 +6,6 @@ namespace ProcessTokenTracking
     using System.Configuration;
     using ProcessLogTargets;
     using PaymentsSystem.Utils.JSON;
-    using PaymentsSystem.Utils.Extensions;
 
     public class ProcessTokenTrackingData
     {

@@ -611,6 +611,54 @@ public class xcProtectionRequestParams {
     }
 }
 
+[System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.0.30319.33440")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xc.protegrity.com/ApplicationProtectorWS/types")]
+public class xcCreateSessionRequestParams {
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.0.30319.33440")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xc.protegrity.com/ApplicationProtectorWS/types")]
+public class xcCheckAccessRequestParams {
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.0.30319.33440")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xc.protegrity.com/ApplicationProtectorWS/types")]
+public class xcGetDefaultDataElementRequestParams {
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.0.30319.33440")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xc.protegrity.com/ApplicationProtectorWS/types")]
+public class xcGetCurrentKeyIDRequestParams {
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.0.30319.33440")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xc.protegrity.com/ApplicationProtectorWS/types")]
+public class xcProtectionResponseParams {
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.0.30319.33440")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xc.protegrity.com/ApplicationProtectorWS/types")]
+public class xcBulkProtectionResponseParams {
+}
+
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
 [System.Diagnostics.DebuggerStepThroughAttribute()]
 public class ApplicationProtectorWSPortTypeClient : System.ServiceModel.ClientBase<ApplicationProtectorWSPortType>, ApplicationProtectorWSPortType {

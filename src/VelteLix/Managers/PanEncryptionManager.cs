@@ -3,7 +3,6 @@
 using System;
 using System.Text;
 using System.Runtime.InteropServices;
-using PaymentsSystem.Utils.Extensions;
 using ProcessAppConfiguration;
 using ProcessLogTargets;
 using System.Runtime.InteropServices;

@@ -51,6 +51,10 @@ namespace VelteLix.Managers
                 this.TrackTokenRequestData(clientCode, pan, token, null, expiryDate);
                 return token;
             }
+            catch (TokenException)
+            {
+                throw;
+            }
             catch(Exception ex)
             {
                 throw new TokenException(ex);
@@ -71,6 +75,10 @@ namespace VelteLix.Managers
                 VelteLix.Protegrity.DetokenisedPan pan = await _protegrity.DetokenisePAN(clientCode, token);
                 this.TrackTokenRequestData(clientCode, pan.Pan, token, null, null, TokenisationServiceProvider.Protegrity, TokenMethod.DeTokenise);
                 return pan;
+            }
+            catch (TokenException)
+            {
+                throw;
             }
             catch(Exception ex)
             {
