@@ -1,6 +1,7 @@
 // Stand-in for the Protegrity tokenisation server. It answers Protegrity's legacy REST/JSON payload
-// ("protect" / "unprotect", values in base64) on the loopback ports given as arguments. Tokens are made
-// here: digits only, the length of the value, kept in memory per data element.
+// ("protect" / "unprotect", values in base64) and the SOAP operations xcProtect, xcUnProtect, xcBulkProtect and
+// xcBulkUnProtect (told apart by the SOAPAction) on the loopback ports given as arguments. Tokens are made here:
+// digits only, the length of the value, kept in memory per data element.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -8,6 +9,7 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading;
+using System.Xml.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -18,6 +20,8 @@ namespace ProtegrityServer
         private static readonly Dictionary<string, string> _tokens = new Dictionary<string, string>();
         private static readonly Dictionary<string, string> _values = new Dictionary<string, string>();
         private static readonly Random _random = new Random();
+        private static readonly XNamespace Soap = "http://schemas.xmlsoap.org/soap/envelope/";
+        private static readonly XNamespace Service = "http://xc.protegrity.com/ApplicationProtectorWS";
 
         public static void Main(string[] args)
         {
@@ -58,14 +62,17 @@ namespace ProtegrityServer
             try
             {
                 string body = new StreamReader(context.Request.InputStream).ReadToEnd();
-                if (context.Request.Headers["Authorization"]?.StartsWith("Basic ") != true)
+                string soapAction = context.Request.Headers["SOAPAction"];
+                if (soapAction == null && context.Request.Headers["Authorization"]?.StartsWith("Basic ") != true)
                 {
                     context.Response.StatusCode = 401;
                 }
                 else
                 {
-                    byte[] answer = Encoding.UTF8.GetBytes(AnswerJson(body));
-                    context.Response.ContentType = "application/json";
+                    bool fault = false;
+                    byte[] answer = Encoding.UTF8.GetBytes(soapAction == null ? AnswerJson(body) : AnswerSoap(soapAction.Trim('"'), body, out fault));
+                    context.Response.StatusCode = fault ? 500 : 200;
+                    context.Response.ContentType = soapAction == null ? "application/json" : "text/xml; charset=utf-8";
                     context.Response.OutputStream.Write(answer, 0, answer.Length);
                 }
             }
@@ -94,6 +101,48 @@ namespace ProtegrityServer
             Console.WriteLine($"REST {operation.Name} {operation.Value["policyusername"]}/{dataElement}: {data.Count} value(s)");
             var bulk = new JObject { ["id"] = operation.Value["bulk"]["id"], ["returntype"] = data.All(entry => (string)entry["returntype"] == "success") ? "success" : "error", ["data"] = data };
             return new JObject { [operation.Name] = new JObject { ["bulk"] = bulk } }.ToString(Formatting.None);
+        }
+
+        private static string AnswerSoap(string action, string body, out bool fault)
+        {
+            string operation = action.Substring(action.IndexOf('#') + 1);
+            bool protect = operation == "xcProtect" || operation == "xcBulkProtect";
+            var part = XDocument.Parse(body).Descendants(Soap + "Body").Elements().Single().Elements().Single();
+            string dataElement = (string)part.Element("dataElement");
+            Console.WriteLine($"SOAP {operation} {part.Element("policyUser")?.Value}/{dataElement}");
+            fault = false;
+            object[] result;
+            if (operation == "xcBulkProtect" || operation == "xcBulkUnProtect")
+            {
+                result = new object[] { new XElement("dataArray", part.Element("dataArray").Elements("dataItem").Select(item => Convert(protect, dataElement, Decode(item)))
+                    .Select(value => value == null
+                        ? new XElement("dataItem", new XElement("length", 0), new XElement("errorCode", 44))
+                        : new XElement("dataItem", new XElement("length", Encoding.UTF8.GetByteCount(value)), Encode(value), new XElement("errorCode", protect ? 6 : 8)))) };
+            }
+            else if (operation == "xcProtect" || operation == "xcUnProtect")
+            {
+                string value = Convert(protect, dataElement, Decode(part));
+                fault = value == null;
+                result = fault ? null : new object[] { new XElement("length", Encoding.UTF8.GetByteCount(value)), Encode(value) };
+            }
+            else
+            {
+                throw new NotSupportedException($"SOAP operation {operation} is not served here");
+            }
+            var answer = fault
+                ? new XElement(Soap + "Fault", new XElement("faultcode", "s:Client"), new XElement("faultstring", $"{operation} failed for data element {dataElement}"))
+                : new XElement(Service + (operation + "Response"), new XElement(Service + (operation + "Response"), result));
+            return new XElement(Soap + "Envelope", new XAttribute(XNamespace.Xmlns + "s", Soap), new XElement(Soap + "Body", answer)).ToString(SaveOptions.DisableFormatting);
+        }
+
+        private static string Decode(XElement item)
+        {
+            return Encoding.UTF8.GetString(System.Convert.FromBase64String((string)item.Element("data")));
+        }
+
+        private static XElement Encode(string value)
+        {
+            return new XElement("data", System.Convert.ToBase64String(Encoding.UTF8.GetBytes(value)));
         }
 
         /// <summary>

@@ -16,7 +16,11 @@ namespace VelteLix.Protegrity
 
 		public IProtegrityTokenisation CreateProtegrity()
 		{
-			return new ProtegrityJavaTokenisationJSON(_log, _config);
+			if (_config.ProtegrityUseRESTWebService)
+			{
+				return new ProtegrityJavaTokenisationJSON(_log, _config);
+			}
+			return new ProtegrityTokenisationSOAP(_config);
 		}
 
 		/// <summary>

@@ -649,6 +649,30 @@ public class xcGetCurrentKeyIDRequestParams {
 [System.ComponentModel.DesignerCategoryAttribute("code")]
 [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xc.protegrity.com/ApplicationProtectorWS/types")]
 public class xcProtectionResponseParams {
+    
+    private ulong lengthField;
+    
+    private byte[] dataField;
+    
+    [System.Xml.Serialization.XmlElementAttribute(Order=0, Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+    public ulong length {
+        get {
+            return this.lengthField;
+        }
+        set {
+            this.lengthField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary", IsNullable=true, Order=1, Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+    public byte[] data {
+        get {
+            return this.dataField;
+        }
+        set {
+            this.dataField = value;
+        }
+    }
 }
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.0.30319.33440")]
@@ -657,6 +681,19 @@ public class xcProtectionResponseParams {
 [System.ComponentModel.DesignerCategoryAttribute("code")]
 [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://xc.protegrity.com/ApplicationProtectorWS/types")]
 public class xcBulkProtectionResponseParams {
+    
+    private xcDataItem[] dataArrayField;
+    
+    [System.Xml.Serialization.XmlArrayAttribute(Order=0, Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+    [System.Xml.Serialization.XmlArrayItemAttribute("dataItem", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
+    public xcDataItem[] dataArray {
+        get {
+            return this.dataArrayField;
+        }
+        set {
+            this.dataArrayField = value;
+        }
+    }
 }
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
