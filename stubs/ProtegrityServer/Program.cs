@@ -92,11 +92,11 @@ namespace ProtegrityServer
             var data = new JArray();
             foreach (var entry in operation.Value["bulk"]["data"])
             {
-                string result = Convert(protect, dataElement, Encoding.UTF8.GetString(System.Convert.FromBase64String((string)entry["content"])));
+                string result = ProtectOrUnprotect(protect, dataElement, Encoding.UTF8.GetString(Convert.FromBase64String((string)entry["content"])));
                 data.Add(result == null
                     ? new JObject { ["id"] = entry["id"], ["returntype"] = "error", ["returncode"] = "44" }
                     : new JObject { ["id"] = entry["id"], ["returntype"] = "success", ["returncode"] = protect ? "6" : "8",
-                        ["content"] = System.Convert.ToBase64String(Encoding.UTF8.GetBytes(result)) });
+                        ["content"] = Convert.ToBase64String(Encoding.UTF8.GetBytes(result)) });
             }
             Console.WriteLine($"REST {operation.Name} {operation.Value["policyusername"]}/{dataElement}: {data.Count} value(s)");
             var bulk = new JObject { ["id"] = operation.Value["bulk"]["id"], ["returntype"] = data.All(entry => (string)entry["returntype"] == "success") ? "success" : "error", ["data"] = data };
@@ -114,14 +114,14 @@ namespace ProtegrityServer
             object[] result;
             if (operation == "xcBulkProtect" || operation == "xcBulkUnProtect")
             {
-                result = new object[] { new XElement("dataArray", part.Element("dataArray").Elements("dataItem").Select(item => Convert(protect, dataElement, Decode(item)))
+                result = new object[] { new XElement("dataArray", part.Element("dataArray").Elements("dataItem").Select(item => ProtectOrUnprotect(protect, dataElement, Decode(item)))
                     .Select(value => value == null
                         ? new XElement("dataItem", new XElement("length", 0), new XElement("errorCode", 44))
                         : new XElement("dataItem", new XElement("length", Encoding.UTF8.GetByteCount(value)), Encode(value), new XElement("errorCode", protect ? 6 : 8)))) };
             }
             else if (operation == "xcProtect" || operation == "xcUnProtect")
             {
-                string value = Convert(protect, dataElement, Decode(part));
+                string value = ProtectOrUnprotect(protect, dataElement, Decode(part));
                 fault = value == null;
                 result = fault ? null : new object[] { new XElement("length", Encoding.UTF8.GetByteCount(value)), Encode(value) };
             }
@@ -137,19 +137,19 @@ namespace ProtegrityServer
 
         private static string Decode(XElement item)
         {
-            return Encoding.UTF8.GetString(System.Convert.FromBase64String((string)item.Element("data")));
+            return Encoding.UTF8.GetString(Convert.FromBase64String((string)item.Element("data")));
         }
 
         private static XElement Encode(string value)
         {
-            return new XElement("data", System.Convert.ToBase64String(Encoding.UTF8.GetBytes(value)));
+            return new XElement("data", Convert.ToBase64String(Encoding.UTF8.GetBytes(value)));
         }
 
         /// <summary>
         /// Protects a value into its token (made once per data element and value), or unprotects a token back into
         /// its value; null where there is nothing to protect or the token is unknown.
         /// </summary>
-        private static string Convert(bool protect, string dataElement, string value)
+        private static string ProtectOrUnprotect(bool protect, string dataElement, string value)
         {
             lock (_tokens)
             {

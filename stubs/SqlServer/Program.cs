@@ -20,6 +20,7 @@ namespace SqlServer
     public class Program
     {
         private const byte PRELOGIN = 0x12, LOGIN7 = 0x10, RPC = 0x03;
+        private static readonly object _rowsLock = new object();
 
         public static void Main(string[] args)
         {
@@ -180,7 +181,7 @@ namespace SqlServer
                 row[columns[i]] = JToken.FromObject(values.Skip(2).Single(value => value.Key == names[i]).Value);
             }
             string line = row.ToString(Formatting.None);
-            lock (rowsFile)
+            lock (_rowsLock)
             {
                 File.AppendAllText(rowsFile, line + Environment.NewLine);
             }
