@@ -1,7 +1,8 @@
 /*
  * Stand-in for the native GLRSACrypto library that PanEncryptionManager calls. Built on OpenSSL: one RSA-2048
- * key pair per terminal, saved as PEM files under certPath (<TID>.pub, <TID>.key); PANs are encrypted with the
- * terminal's public key (PKCS#1 v1.5 padding) and decrypted with its private key.
+ * key pair per terminal, saved as PEM files under certPath (<TID>.pub, <TID>.key); GenerateKeys writes the public
+ * modulus and its length, and returns the public exponent. PANs are encrypted with the terminal's public key
+ * (PKCS#1 v1.5 padding) and decrypted with its private key.
  * Failures return the negative codes that PanEncryptionException spells out.
  */
 #include <stdio.h>
@@ -69,11 +70,13 @@ int GenerateKeys(const char *TID, unsigned char *publicKey, int *publicKeyLen, c
     else if (!save_key(certPath, TID, key, 1))
         rc = ERR_SAVE_PRIVATE;
     else if (!EVP_PKEY_get_bn_param(key, OSSL_PKEY_PARAM_RSA_N, &modulus)
-             || !EVP_PKEY_get_bn_param(key, OSSL_PKEY_PARAM_RSA_E, &exponent)
-             || BN_bn2binpad(modulus, publicKey, KEY_BITS / 8) < 0)
+             || !EVP_PKEY_get_bn_param(key, OSSL_PKEY_PARAM_RSA_E, &exponent))
         rc = ERR_GENERAL;
     else
-        *publicKeyLen = (int)BN_get_word(exponent);
+    {
+        *publicKeyLen = BN_bn2bin(modulus, publicKey);
+        rc = (int)BN_get_word(exponent);
+    }
 
     BN_free(modulus);
     BN_free(exponent);

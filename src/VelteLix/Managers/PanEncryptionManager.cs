@@ -47,15 +47,17 @@ namespace VelteLix.Managers
         {
             byte[] result = new byte[BUFFER_LENGTH];
 
-            exponent = result.GetLength(0);
+            int publicKeyLength = result.GetLength(0);
 
-            int rc = NativeMethods.GenerateKeys(terminalID, result, ref exponent, _certificatesPath);
+            int rc = NativeMethods.GenerateKeys(terminalID, result, ref publicKeyLength, _certificatesPath);
 
             if (rc < 0)
             {
                 throw new PanEncryptionException(rc);
             }
 
+            exponent = rc;
+            Array.Resize(ref result, publicKeyLength);
             return result;
         }
 
