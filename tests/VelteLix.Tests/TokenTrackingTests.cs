@@ -35,6 +35,7 @@ namespace VelteLix.Tests
         [InlineData("1227", "1227")]
         [InlineData("2712", "1227")]
         [InlineData("127", "0127")]
+        [InlineData("ab12", "ab12")]
         [InlineData(null, "0100")]
         public async Task The_recorded_expiry_date_is_normalised_to_MMYY(string expiryDate, string recorded)
         {

@@ -271,7 +271,7 @@ namespace VelteLix.Managers
                     var lastTwoGuess = expiryDate.Substring(2, 2);
                     // assume last 2 digits were the year 
                     // more reliable then assuming a month
-                    if (Int32.Parse(firstTwoGuess) > 12)
+                    if (Int32.TryParse(firstTwoGuess, out int firstTwo) && firstTwo > 12)
                     {
                         expiryDate = lastTwoGuess + firstTwoGuess;
                     }
