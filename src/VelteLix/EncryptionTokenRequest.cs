@@ -56,7 +56,7 @@ namespace VelteLix
         /// <exception cref="TokenException"></exception>
         public void Validate()
         {
-            if (!(!string.IsNullOrEmpty(TerminalID) && EncryptedPAN != null) || EncryptedPAN.Length == 0)
+            if (string.IsNullOrEmpty(TerminalID) || EncryptedPAN == null || EncryptedPAN.Length == 0)
             {
                 throw new TokenException("06", "Incoming message does not contain all the mandatory fields");
             }

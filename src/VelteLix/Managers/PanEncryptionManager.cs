@@ -5,7 +5,6 @@ using System.Text;
 using System.Runtime.InteropServices;
 using ProcessAppConfiguration;
 using ProcessLogTargets;
-using System.Runtime.InteropServices;
 
 #endregion
 
@@ -23,7 +22,7 @@ namespace VelteLix.Managers
             _certificatesPath = config.EncryptionCertificatesPath;
         }
 
-        private int BUFFER_LENGTH = 256;
+        private const int BUFFER_LENGTH = 256;
 
         [BestFitMapping(false)]
         private class NativeMethods
@@ -87,11 +86,9 @@ namespace VelteLix.Managers
             }
 
             //get the index of the null terminator
-            int lastCharIndex = Array.FindIndex(result, delegate (byte m) {return m == 0;});
+            int nullTerminatorIndex = Array.FindIndex(result, delegate (byte m) {return m == 0;});
             //Strip the response to the value only
-            string ret = Encoding.UTF8.GetString(result, 0, Array.FindIndex(result, delegate (byte m) { return m == 0; }));
-
-            return ret;
+            return Encoding.UTF8.GetString(result, 0, nullTerminatorIndex);
         }
     }
 }
