@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
-using log = ProcessLogTargets.ProcessLogToLog4Net;
+using ProcessAppConfiguration;
+using ProcessLogTargets;
 using ProcessTokenTracking;
+using VelteLix.Protegrity;
 
 namespace VelteLix.Managers
 {
@@ -22,18 +24,18 @@ namespace VelteLix.Managers
         public const string ERR_ENCRYPTION_FAILED       = "09";
         public const string ERR_BAD_TOKEN = "10";
 
-        private ProcessAppConfiguration.IConfiguration              _config;
-        private VelteLix.Protegrity.IProtegrityTokenisation      _protegrity;
+        private IConfiguration                                      _config;
+        private IProtegrityTokenisation                             _protegrity;
         private PanEncryptionManager                                _encryption;
-        private log                                                 _log;
-        private ProcessTokenTrackingData                            tokenTracking;
-        public TokenManager(log log)
+        private ProcessLogToLog4Net                                 _log;
+        private ProcessTokenTrackingData                            _tokenTracking;
+        public TokenManager(ProcessLogToLog4Net log)
         {
             _log = log;
-            _config     = new ProcessAppConfiguration.ConfigurationData();
-            _protegrity = new VelteLix.Protegrity.ProtegrityFactory(_log, _config).CreateProtegrity();
+            _config     = new ConfigurationData();
+            _protegrity = new ProtegrityFactory(_log, _config).CreateProtegrity();
             _encryption = new PanEncryptionManager(_log, _config);
-            tokenTracking = new ProcessTokenTrackingData(log);
+            _tokenTracking = new ProcessTokenTrackingData(log);
         }
 
         public async Task<string> TokenisePAN(string clientCode, string pan, string expiryDate)
@@ -61,7 +63,7 @@ namespace VelteLix.Managers
             }
         }
 
-        public async Task<VelteLix.Protegrity.DetokenisedPan> DetokenisePAN(string clientCode, string token)
+        public async Task<DetokenisedPan> DetokenisePAN(string clientCode, string token)
         {
             try
             {
@@ -72,7 +74,7 @@ namespace VelteLix.Managers
                     throw new TokenException(ERR_BAD_TOKEN, "Token is null or empty");
                 }
 
-                VelteLix.Protegrity.DetokenisedPan pan = await _protegrity.DetokenisePAN(clientCode, token);
+                DetokenisedPan pan = await _protegrity.DetokenisePAN(clientCode, token);
                 this.TrackTokenRequestData(clientCode, pan.Pan, token, null, null, TokenisationServiceProvider.Protegrity, TokenMethod.DeTokenise);
                 return pan;
             }
@@ -85,7 +87,7 @@ namespace VelteLix.Managers
                 throw new TokenException(ex);
             }
         }
-        public async Task<List<VelteLix.Protegrity.DetokenisedPan>> BulkDetokenisePAN(string clientCode, List<String> tokens)
+        public async Task<List<DetokenisedPan>> BulkDetokenisePAN(string clientCode, List<String> tokens)
         {
             try
             {
@@ -129,7 +131,7 @@ namespace VelteLix.Managers
             }
         }
 
-        public byte[] EncryptPAN(string clientCode, string terminalID, string pan, string expiredDate)
+        public byte[] EncryptPAN(string clientCode, string terminalID, string pan, string expiryDate)
         {
             try
             {
@@ -198,10 +200,10 @@ namespace VelteLix.Managers
         {
             try
             {
-                Dictionary<int, VelteLix.Protegrity.RelationPansTokens> rpt = new Dictionary<int, VelteLix.Protegrity.RelationPansTokens>();
+                Dictionary<int, RelationPansTokens> rpt = new Dictionary<int, RelationPansTokens>();
                 clientCode = string.IsNullOrEmpty(clientCode) ? _config.DefaultClientCode : clientCode;
 
-                var pansList = new List<VelteLix.Protegrity.RelationPansTokens>();
+                var pansList = new List<RelationPansTokens>();
                 int count = 1;
                 foreach (var pan in pans)
                 {
@@ -209,7 +211,7 @@ namespace VelteLix.Managers
                     {
                         throw new TokenException(ERR_BAD_PAN, "PAN is null or empty");
                     }
-                    VelteLix.Protegrity.RelationPansTokens panRequest = new VelteLix.Protegrity.RelationPansTokens()
+                    RelationPansTokens panRequest = new RelationPansTokens()
                     {
                         Id = count,
                         CreditCards = pan.PAN,
@@ -226,7 +228,6 @@ namespace VelteLix.Managers
                 foreach (var token in tokens)
                 {
                     var pan = rpt[(int)token.id].CreditCards;
-                    var creditcard = pansList.FirstOrDefault(x => x.Id == (int)token.id).CreditCards;
                     this.TrackTokenRequestData(clientCode, pan, token.content, null, rpt[(int)token.id].expiryDate);
                     tokenWithRelation.Add(new TokenItem()
                     {
@@ -234,10 +235,10 @@ namespace VelteLix.Managers
                         ReturnCode = token.returncode,
                         ReturnType = token.returntype,
                         Token = token.content,
-                        CreditCard = creditcard
+                        CreditCard = pan
                     });
                 }
-                    return tokenWithRelation;
+                return tokenWithRelation;
             }
             catch (Exception ex)
             {
@@ -279,7 +280,7 @@ namespace VelteLix.Managers
                 }
             }
 
-            this.tokenTracking.Update(props);
+            this._tokenTracking.Update(props);
         }
 
         public static string MaskCardNumber(string str, int start = 6, int end = 4, string maskChar = "*")
