@@ -214,8 +214,8 @@ namespace VelteLix.Managers
                     RelationPansTokens panRequest = new RelationPansTokens()
                     {
                         Id = count,
-                        CreditCards = pan.PAN,
-                        expiryDate = pan.ExpiryDate
+                        CreditCard = pan.PAN,
+                        ExpiryDate = pan.ExpiryDate
                     };
                     pansList.Add(panRequest);
                     rpt[count] = panRequest;
@@ -227,8 +227,8 @@ namespace VelteLix.Managers
 
                 foreach (var token in tokens)
                 {
-                    var pan = rpt[(int)token.id].CreditCards;
-                    this.TrackTokenRequestData(clientCode, pan, token.content, null, rpt[(int)token.id].expiryDate);
+                    var pan = rpt[(int)token.id].CreditCard;
+                    this.TrackTokenRequestData(clientCode, pan, token.content, null, rpt[(int)token.id].ExpiryDate);
                     tokenWithRelation.Add(new TokenItem()
                     {
                         Id = (int)token.id,

@@ -49,7 +49,7 @@ namespace VelteLix.Protegrity
 
 		public async Task<IEnumerable<PTokenProtectResponse.Item>> BulkTokenisePAN(List<RelationPansTokens> pans)
 		{
-			return await Send("protect", _config.DefaultClientCode, pans.Select(pan => new KeyValuePair<int, string>(pan.Id, pan.CreditCards)));
+			return await Send("protect", _config.DefaultClientCode, pans.Select(pan => new KeyValuePair<int, string>(pan.Id, pan.CreditCard)));
 		}
 
 		public async Task<IEnumerable<DetokenisedPan>> BulkDetokenisePAN(string clientCode, List<string> tokens)

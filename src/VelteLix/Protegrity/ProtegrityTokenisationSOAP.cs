@@ -31,7 +31,7 @@ namespace VelteLix.Protegrity
 
         public Task<IEnumerable<PTokenProtectResponse.Item>> BulkTokenisePAN(List<RelationPansTokens> pans)
         {
-            var items = SendBulk(_config.DefaultClientCode, pans.Select(pan => pan.CreditCards), (client, request) => client.xcBulkProtect(request));
+            var items = SendBulk(_config.DefaultClientCode, pans.Select(pan => pan.CreditCard), (client, request) => client.xcBulkProtect(request));
             return Task.FromResult(pans.Zip(items, (pan, item) => new PTokenProtectResponse.Item
             {
                 id = pan.Id,

@@ -4,9 +4,9 @@ namespace VelteLix.Protegrity
     {
         public int Id { get; set; }
 
-        public string CreditCards { get; set; }
+        public string CreditCard { get; set; }
 
-        public string expiryDate { get; set; }
+        public string ExpiryDate { get; set; }
     }
 
     public class DetokenisedPan
