@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using PaymentsSystem.Utils.JSON;
 using VelteLix.Managers;
 using VelteLix.Protegrity;
-using Task = System.Threading.Tasks.Task;
 
 namespace VelteLix
 {
@@ -416,13 +415,13 @@ namespace VelteLix
             {
                 request.Validate();
                 _log.Update(ProcessLogTargets.MessageStatus.Info, $"Request to BulkTokenisation: {request.ClientCode} {request.TerminalID}");
-                var Pans = request.PANS.Select(pan => new CreditCardItem{PAN = pan.PAN, ExpiryDate = pan.ExpiryDate}).ToList();
-                var token = await _tokenManager.BulkTokenisePAN(request.ClientCode,Pans);
+                var pans = request.PANS.Select(pan => new CreditCardItem{PAN = pan.PAN, ExpiryDate = pan.ExpiryDate}).ToList();
+                var tokens = await _tokenManager.BulkTokenisePAN(request.ClientCode,pans);
 
                 return new BulkTokenResponse
                 {
                     ErrorCode = "00",
-                    Tokens = token
+                    Tokens = tokens
                 };
             }
             catch (TokenException e)
@@ -438,11 +437,11 @@ namespace VelteLix
             {
                 request.Validate();
                 _log.Update(ProcessLogTargets.MessageStatus.Info, "Request to BulkDetokenisation_1806: " + request.ClientCode);
-                var Pans = await _tokenManager.BulkDetokenisePAN(request.ClientCode, request.Tokens);
+                var pans = await _tokenManager.BulkDetokenisePAN(request.ClientCode, request.Tokens);
 
                 return new DetokenBulkResponse
                 {
-                    Results = Pans.Select(x => new DetokenResponse {PAN = x.Pan, ErrorCode = "", ErrorDescription = "" , OriginalToken = x.OriginalToken} )
+                    Results = pans.Select(x => new DetokenResponse {PAN = x.Pan, ErrorCode = "", ErrorDescription = "" , OriginalToken = x.OriginalToken} )
                         .ToList()
                 };
             }
