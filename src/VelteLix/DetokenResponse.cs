@@ -1,4 +1,5 @@
 using System.Runtime.Serialization;
+using VelteLix.Managers;
 
 namespace VelteLix
 {
@@ -7,7 +8,7 @@ namespace VelteLix
     {
         private string _pan = "";
 
-        private string _errorCode = "00";
+        private string _errorCode = TokenManager.SUCCESS;
         private string _errorDescription = "";
         private string _originalToken = "";
 

@@ -42,12 +42,12 @@ namespace VelteLix
         {
             if (string.IsNullOrEmpty(TerminalID))
             {
-                throw new TokenException("06", "Incoming message does not contain all the mandatory fields: TerminalID = " + TerminalID);
+                throw new TokenException(TokenManager.ERR_MANDATORY_FIELDS, "Incoming message does not contain all the mandatory fields: TerminalID = " + TerminalID);
             }
 
-            if (XMLVersion != "1.0")
+            if (XMLVersion != TokenisationService.XML_VERSION)
             {
-                throw new TokenException("06", "Incoming message does not contain all the mandatory fields: XML_Version: " + XMLVersion);
+                throw new TokenException(TokenManager.ERR_MANDATORY_FIELDS, "Incoming message does not contain all the mandatory fields: XML_Version: " + XMLVersion);
             }
         }
     }

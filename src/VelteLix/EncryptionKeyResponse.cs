@@ -1,11 +1,12 @@
 using System.Runtime.Serialization;
+using VelteLix.Managers;
 
 namespace VelteLix
 {
     [DataContract]
     public class EncryptionKeyResponse
     {
-        private string _errorCode = "00";
+        private string _errorCode = TokenManager.SUCCESS;
         private string _errorDescription = "";
         private byte[] _rsaPublicKey;
         private int _rsaPublicKeyExponent;

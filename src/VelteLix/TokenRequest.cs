@@ -56,12 +56,12 @@ namespace VelteLix
         {
             if (string.IsNullOrEmpty(TerminalID) || string.IsNullOrEmpty(PAN))
             {
-                throw new TokenException("06", "Incoming message does not contain all the mandatory fields");
+                throw new TokenException(TokenManager.ERR_MANDATORY_FIELDS, "Incoming message does not contain all the mandatory fields");
             }
 
-            if (XMLVersion != "1.0")
+            if (XMLVersion != TokenisationService.XML_VERSION)
             {
-                throw new TokenException("06", "Incoming message does not contain all the mandatory fields");
+                throw new TokenException(TokenManager.ERR_MANDATORY_FIELDS, "Incoming message does not contain all the mandatory fields");
             }
         }
     }

@@ -9,6 +9,7 @@ namespace VelteLix
     using System.Web.UI.WebControls.WebParts;
     using System.Data.SqlClient;
     using System.Runtime.Serialization;
+    using VelteLix.Managers;
 
     [DataContract]
     public class TokenRequest_1801
@@ -64,11 +65,11 @@ namespace VelteLix
         public void Validate()
         {
             if (String.IsNullOrEmpty(TerminalID) || String.IsNullOrEmpty(PAN))
-                throw new Managers.TokenException("06", "Incoming message does not contain all the mandatory fields");
+                throw new TokenException(TokenManager.ERR_MANDATORY_FIELDS, "Incoming message does not contain all the mandatory fields");
             if (!String.IsNullOrEmpty(ClientCode) && ClientCode.Length != 10)
-                throw new Managers.TokenException("08", "Client code must be 10 characters");
-            if (XMLVersion != "1.0")
-                throw new Managers.TokenException("06", "Incoming message does not contain all the mandatory fields");
+                throw new TokenException(TokenManager.ERR_BAD_CLIENT_CODE, "Client code must be 10 characters");
+            if (XMLVersion != TokenisationService.XML_VERSION)
+                throw new TokenException(TokenManager.ERR_MANDATORY_FIELDS, "Incoming message does not contain all the mandatory fields");
 
         }
     }
@@ -103,11 +104,11 @@ namespace VelteLix
         public void Validate()
         {
             if (String.IsNullOrEmpty(Token))
-                throw new Managers.TokenException("06", "Incoming message does not contain all the mandatory fields");
+                throw new TokenException(TokenManager.ERR_MANDATORY_FIELDS, "Incoming message does not contain all the mandatory fields");
             if (!String.IsNullOrEmpty(ClientCode) && ClientCode.Length != 10)
-                throw new Managers.TokenException("08", "Client code must be 10 characters");
-            if (XMLVersion != "1.0")
-                throw new Managers.TokenException("06", "Incoming message does not contain all the mandatory fields");
+                throw new TokenException(TokenManager.ERR_BAD_CLIENT_CODE, "Client code must be 10 characters");
+            if (XMLVersion != TokenisationService.XML_VERSION)
+                throw new TokenException(TokenManager.ERR_MANDATORY_FIELDS, "Incoming message does not contain all the mandatory fields");
 
         }
     }
@@ -143,11 +144,11 @@ namespace VelteLix
         public void Validate()
         {
             if (String.IsNullOrEmpty(TerminalID))
-                throw new Managers.TokenException("06", "Incoming message does not contain all the mandatory fields: TerminalID = " + TerminalID);
+                throw new TokenException(TokenManager.ERR_MANDATORY_FIELDS, "Incoming message does not contain all the mandatory fields: TerminalID = " + TerminalID);
             if (!String.IsNullOrEmpty(ClientCode) && ClientCode.Length != 10)
-                throw new Managers.TokenException("08", "Client code must be 10 characters");
-            if (XMLVersion != "1.0")
-                throw new Managers.TokenException("06", "Incoming message does not contain all the mandatory fields: XML_Version: " + XMLVersion);
+                throw new TokenException(TokenManager.ERR_BAD_CLIENT_CODE, "Client code must be 10 characters");
+            if (XMLVersion != TokenisationService.XML_VERSION)
+                throw new TokenException(TokenManager.ERR_MANDATORY_FIELDS, "Incoming message does not contain all the mandatory fields: XML_Version: " + XMLVersion);
         }
     }
 
@@ -197,11 +198,11 @@ namespace VelteLix
         public void Validate()
         {
             if (String.IsNullOrEmpty(TerminalID) || String.IsNullOrEmpty(PAN))
-                throw new Managers.TokenException("06", "Incoming message does not contain all the mandatory fields");
+                throw new TokenException(TokenManager.ERR_MANDATORY_FIELDS, "Incoming message does not contain all the mandatory fields");
             if (!String.IsNullOrEmpty(ClientCode) && ClientCode.Length != 10)
-                throw new Managers.TokenException("08", "Client code must be 10 characters");
-            if (XMLVersion != "1.0")
-                throw new Managers.TokenException("06", "Incoming message does not contain all the mandatory fields");
+                throw new TokenException(TokenManager.ERR_BAD_CLIENT_CODE, "Client code must be 10 characters");
+            if (XMLVersion != TokenisationService.XML_VERSION)
+                throw new TokenException(TokenManager.ERR_MANDATORY_FIELDS, "Incoming message does not contain all the mandatory fields");
         }
 
     }
@@ -252,11 +253,11 @@ namespace VelteLix
         public void Validate()
         {
             if (String.IsNullOrEmpty(TerminalID) || EncryptedPAN == null || EncryptedPAN.Length == 0)
-                throw new Managers.TokenException("06", "Incoming message does not contain all the mandatory fields");
+                throw new TokenException(TokenManager.ERR_MANDATORY_FIELDS, "Incoming message does not contain all the mandatory fields");
             if (!String.IsNullOrEmpty(ClientCode) && ClientCode.Length != 10)
-                throw new Managers.TokenException("08", "Client code must be 10 characters");
-            if (XMLVersion != "1.0")
-                throw new Managers.TokenException("06", "Incoming message does not contain all the mandatory fields");
+                throw new TokenException(TokenManager.ERR_BAD_CLIENT_CODE, "Client code must be 10 characters");
+            if (XMLVersion != TokenisationService.XML_VERSION)
+                throw new TokenException(TokenManager.ERR_MANDATORY_FIELDS, "Incoming message does not contain all the mandatory fields");
         }
     }
 }

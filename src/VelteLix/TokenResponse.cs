@@ -1,4 +1,5 @@
 using System.Runtime.Serialization;
+using VelteLix.Managers;
 
 namespace VelteLix
 {
@@ -6,7 +7,7 @@ namespace VelteLix
     public class TokenResponse
     {
         private string token = "";
-        private string _errorCode = "00";
+        private string _errorCode = TokenManager.SUCCESS;
         private string _errorDescription = "";
 
         [DataMember]

@@ -43,7 +43,7 @@ namespace VelteLix
                 var token =
                     await _tokenManager.TokenisePAN("", request.PAN.TrimStart(new[] {'0'}), request.ExpiryDate);
                 
-                return new TokenResponse{ ErrorCode = "00", Token = token};
+                return new TokenResponse{ ErrorCode = TokenManager.SUCCESS, Token = token};
             }
             catch (TokenException e){
                 _log.Update(ProcessLogTargets.MessageStatus.Error, $"Unable to TokenisePAN: {e.Message} : {e.StackTrace}");
@@ -64,7 +64,7 @@ namespace VelteLix
                     $"Request to TokenisePAN (no encryption) Client: {request.ClientCode} PAN: {TokenManager.MaskCardNumber(request.PAN)}");
                 var token =
                     await _tokenManager.TokenisePAN(request.ClientCode, request.PAN.TrimStart(new[] {'0'}), request.ExpiryDate);
-                return new TokenResponse {ErrorCode = "00", Token = token};
+                return new TokenResponse {ErrorCode = TokenManager.SUCCESS, Token = token};
             }
             catch (TokenException e)
             {
@@ -86,7 +86,7 @@ namespace VelteLix
                     $"Request to TokenisePAN (no encryption) Client: {request.ClientCode} PAN: {TokenManager.MaskCardNumber(request.PAN)}");
                 var token =
                     await _tokenManager.TokenisePAN(request.ClientCode, request.PAN.TrimStart(new[] { '0' }), request.ExpiryDate);
-                return new TokenResponse { ErrorCode = "00", Token = token };
+                return new TokenResponse { ErrorCode = TokenManager.SUCCESS, Token = token };
             }
             catch (TokenException e)
             {
@@ -111,7 +111,7 @@ namespace VelteLix
                 
                 return new DetokenResponse
                 {
-                    ErrorCode = "00",
+                    ErrorCode = TokenManager.SUCCESS,
                     PAN = detokenisePanResult.Pan,
                     OriginalToken = request.Token
                 };
@@ -139,7 +139,7 @@ namespace VelteLix
 
                 return new DetokenResponse
                 {
-                    ErrorCode = "00",
+                    ErrorCode = TokenManager.SUCCESS,
                     PAN = detokenisePanResult.Pan,
                     OriginalToken = request.Token
                 };
@@ -167,7 +167,7 @@ namespace VelteLix
                 
                 return new EncryptionKeyResponse
                 {
-                    ErrorCode = "00",
+                    ErrorCode = TokenManager.SUCCESS,
                     PublicKey = publicKey,
                     PublicKeyExponent = exponent
                 };
@@ -196,7 +196,7 @@ namespace VelteLix
 
                 return new EncryptionKeyResponse
                 {
-                    ErrorCode = "00",
+                    ErrorCode = TokenManager.SUCCESS,
                     PublicKey = publicKey,
                     PublicKeyExponent = exponent
                 };
@@ -223,7 +223,7 @@ namespace VelteLix
 
                 return new EncryptionKeyResponse
                 {
-                    ErrorCode = "00",
+                    ErrorCode = TokenManager.SUCCESS,
                     PublicKey = publicKey,
                     PublicKeyExponent = exponent
                 };
@@ -251,7 +251,7 @@ namespace VelteLix
 
                 return new EncryptPANResponse
                 {
-                    ErrorCode = "00",
+                    ErrorCode = TokenManager.SUCCESS,
                     EncryptedPAN = encryptedPAN
                 };
             }
@@ -281,7 +281,7 @@ namespace VelteLix
 
                 return new EncryptPANResponse
                 {
-                    ErrorCode = "00",
+                    ErrorCode = TokenManager.SUCCESS,
                     EncryptedPAN = encryptedPAN
                 };
             }
@@ -312,7 +312,7 @@ namespace VelteLix
 
                 return new EncryptPANResponse
                 {
-                    ErrorCode = "00",
+                    ErrorCode = TokenManager.SUCCESS,
                     EncryptedPAN = encryptedPAN
                 };
             }
@@ -340,7 +340,7 @@ namespace VelteLix
 
                 return new EncryptionTokenResponse
                 {
-                    ErrorCode = "00",
+                    ErrorCode = TokenManager.SUCCESS,
                     Token = token
                 };
             }
@@ -366,7 +366,7 @@ namespace VelteLix
 
                 return new EncryptionTokenResponse
                 {
-                    ErrorCode = "00",
+                    ErrorCode = TokenManager.SUCCESS,
                     Token = token
                 };
             }
@@ -392,7 +392,7 @@ namespace VelteLix
 
                 return new EncryptionTokenResponse
                 {
-                    ErrorCode = "00",
+                    ErrorCode = TokenManager.SUCCESS,
                     Token = token
                 };
             }
@@ -420,7 +420,7 @@ namespace VelteLix
 
                 return new BulkTokenResponse
                 {
-                    ErrorCode = "00",
+                    ErrorCode = TokenManager.SUCCESS,
                     Tokens = tokens
                 };
             }
