@@ -163,10 +163,9 @@ namespace ProcessAppConfiguration
                 {
                     retVal = Int32.Parse(configVal);
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                     // reset back to default if bad data was stored in config
-                    ex.ToString();
                     retVal = defaultValue;
                 }
             }
@@ -184,10 +183,9 @@ namespace ProcessAppConfiguration
                 {
                     retVal = Int64.Parse(configVal);
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                     // reset back to default if bad data was stored in config
-                    ex.ToString();
                     retVal = defaultValue;
                 }
             }
@@ -203,10 +201,9 @@ namespace ProcessAppConfiguration
         if(ConfigurationManager.AppSettings.AllKeys.Contains(SettingName))
             retVal = ConfigurationManager.AppSettings.Get(SettingName);
       }
-      catch (Exception ex)
+      catch (Exception)
       {
         // reset back to default if bad data was stored in config
-        ex.ToString();
         retVal = defaultValue;
       }
 
