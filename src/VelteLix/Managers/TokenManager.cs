@@ -200,7 +200,7 @@ namespace VelteLix.Managers
         {
             try
             {
-                Dictionary<int, RelationPansTokens> rpt = new Dictionary<int, RelationPansTokens>();
+                Dictionary<int, RelationPansTokens> pansById = new Dictionary<int, RelationPansTokens>();
                 clientCode = string.IsNullOrEmpty(clientCode) ? _config.DefaultClientCode : clientCode;
 
                 var pansList = new List<RelationPansTokens>();
@@ -218,7 +218,7 @@ namespace VelteLix.Managers
                         ExpiryDate = pan.ExpiryDate
                     };
                     pansList.Add(panRequest);
-                    rpt[count] = panRequest;
+                    pansById[count] = panRequest;
                     count++;
                 }
 
@@ -227,8 +227,8 @@ namespace VelteLix.Managers
 
                 foreach (var token in tokens)
                 {
-                    var pan = rpt[(int)token.id].CreditCard;
-                    this.TrackTokenRequestData(clientCode, pan, token.content, null, rpt[(int)token.id].ExpiryDate);
+                    var pan = pansById[(int)token.id].CreditCard;
+                    this.TrackTokenRequestData(clientCode, pan, token.content, null, pansById[(int)token.id].ExpiryDate);
                     tokenWithRelation.Add(new TokenItem()
                     {
                         Id = (int)token.id,
